@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public partial class Start : MonoBehaviour {
+	void OnGUI (){
+		GUI.skin = customGUISkin;
+		// Half the texture size is subtracted on both axes so the button's centre lands on screen
+		// centre.
+		if(GUI.Button(new Rect(Screen.width/2-texture.width/2, Screen.height/2-texture.height/2, texture.width, texture.height), texture)){
+			Application.LoadLevel("Ready");
+		}
+	}
+}
