@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class Start : MonoBehaviour {
+	public Texture2D texture;
+	public GUISkin customGUISkin;
+	
 	void OnGUI (){
 		GUI.skin = customGUISkin;
 		// Half the texture size is subtracted on both axes so the button's centre lands on screen

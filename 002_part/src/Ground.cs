@@ -37,6 +37,7 @@ public class Ground : MonoBehaviour {
 		ScoreFinal.asd = false;
 		FoxMoveFinal.asd = false;
 		GameManager.xScore = 0;
+		medallas.oro = medallas.plata = medallas.cobre = -20;
 		Application.LoadLevel("Ready");
 	
 	}
