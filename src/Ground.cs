@@ -12,8 +12,8 @@ public class Ground : MonoBehaviour {
 		if (hitInfo.name == "Fox") {
 			audio.PlayOneShot(slapSound);
 			stopGame();
-			ScoreFinal.asd = true;
-			FoxMoveFinal.asd = true;
+			ScoreFinal.gameOver = true;
+			FoxMoveFinal.gameOver = true;
 			
 		}
 	}
@@ -34,8 +34,8 @@ public class Ground : MonoBehaviour {
 		Player.live = true;
 		GameManager.score = 0;
 		semaforo.speed = -3;
-		ScoreFinal.asd = false;
-		FoxMoveFinal.asd = false;
+		ScoreFinal.gameOver = false;
+		FoxMoveFinal.gameOver = false;
 		GameManager.xScore = 0;
 		medallas.oro = medallas.plata = medallas.cobre = -20;
 		Application.LoadLevel("Ready");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class ScoreFinal : MonoBehaviour {
-	public static bool asd;
+	public static bool gameOver;
 	public bool finalscreen;
 	public GUISkin theSkin;
 	public int record;
@@ -9,7 +9,7 @@ public class ScoreFinal : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector2 velocity = rigidbody2D.velocity;
-		if(asd && this.rigidbody2D.transform.position.x < 0){
+		if(gameOver && this.rigidbody2D.transform.position.x < 0){
 			velocity.x = 20;
 			rigidbody2D.velocity = velocity;
 			finalscreen = true;
