@@ -5,7 +5,7 @@ public class Tubes : MonoBehaviour {
 	
 	void Start () {
 		// Sets Player.speed to 6 for this scene; the flap pushes velocity.y by that value.
-		StarGame();
+		StartGame();
 	}
 	void  OnTriggerEnter2D  (Collider2D hitInfo  ){
 			if (hitInfo.name == "Fox") {
@@ -31,7 +31,7 @@ public class Tubes : MonoBehaviour {
 		semaforo.speed = -3;
 		Application.LoadLevel("game");
 	}
-	public void StarGame(){
+	public void StartGame(){
 		TubesD.speed = -3;
 		Ground.speed = -3;
 		Player.live = true;
