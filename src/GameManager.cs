@@ -12,7 +12,7 @@ public class GameManager : MonoBehaviour {
 	void OnGUI() {
 		GUI.skin = theSkin;
 		// xScore of 500 after a crash pushes the live score off to the left of the screen.
-		GUI.Label(new Rect(Screen.width/2-20 - xScore, 25, 100, 100), string.Empty+score);
+		GUI.Label(new Rect(Screen.width/2-20 - xScore, 25, 100, 100), ""+score);
 		
 	}
 }

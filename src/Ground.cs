@@ -43,9 +43,9 @@ public class Ground : MonoBehaviour {
 	}
 	void Update () {
 		// Once past -4.25 it jumps back to 7.4 so the ground strip loops.
-		if(this.transform.position.x >= -4.25f){
-			
-		}else  this.transform.position = new Vector2(7.4f, -4);
+		if(this.transform.position.x < -4.25f){
+			this.transform.position = new Vector2(7.4f, -4);
+		}
 		Vector2 velocity = rigidbody2D.velocity;
 		velocity.x = speed;
 		rigidbody2D.velocity = velocity;

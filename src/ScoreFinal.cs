@@ -42,8 +42,8 @@ public class ScoreFinal : MonoBehaviour {
 		GUI.skin = theSkin;
 		// Font size scales with screen height, e.g. 1080 / 25 = 43.
 		GUI.skin.label.fontSize = Screen.height/25;
-		GUI.Label(new Rect(Screen.width/2 + Screen.width/4 + this.rigidbody2D.transform.position.x*100, Screen.height/2-Screen.height/5, 100, 100), string.Empty+GameManager.score);
-		GUI.Label(new Rect(Screen.width/2 + Screen.width/4 + this.rigidbody2D.transform.position.x*100, Screen.height/2-Screen.height/10, 100, 100), string.Empty+record);
+		GUI.Label(new Rect(Screen.width/2 + Screen.width/4 + this.rigidbody2D.transform.position.x*100, Screen.height/2-Screen.height/5, 100, 100), ""+GameManager.score);
+		GUI.Label(new Rect(Screen.width/2 + Screen.width/4 + this.rigidbody2D.transform.position.x*100, Screen.height/2-Screen.height/10, 100, 100), ""+record);
 
 	}
 }

@@ -8,9 +8,9 @@ public class TubesD : MonoBehaviour {
 		this.transform.position = position;
 	}
 	void Update () {
-		if(this.transform.position.x >= -4.3f){
-			
-		}else  this.transform.position = new Vector2(4.3f, Random.Range(4.3f, 7.6f));
+		if(this.transform.position.x < -4.3f){
+			this.transform.position = new Vector2(4.3f, Random.Range(4.3f, 7.6f));
+		}
 		Vector2 velocity = rigidbody2D.velocity;
 		velocity.x = speed;
 		rigidbody2D.velocity = velocity;
