@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Start : MonoBehaviour {
+public class Start : MonoBehaviour {
 	public Texture2D texture;
 	public GUISkin customGUISkin;
 	

@@ -2,12 +2,9 @@ using UnityEngine;
 
 public class semaforo : MonoBehaviour {
 
-	public bool puto;
+	public bool puto = true;
 	public AudioClip pass;
 	
-	public semaforo(){
-		puto = true;
-	}
 	public static float speed = -3;
 	void  OnTriggerEnter2D  (Collider2D hitInfo  ){
 			if (hitInfo.name == "Fox") {
